@@ -39,7 +39,7 @@ namespace Ralmetro.RprtNET
 		{
 			get
 			{
-				return("帳票デザイナーで作成されたファイルではあません。");
+				return("帳票デザイナーで作成されたファイルではありません。");
 			}
 		}
 	}
