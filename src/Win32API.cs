@@ -1,6 +1,7 @@
 /*
- * Declares the Win32 interop the report control needs: SIZE and RECT helpers for integer sizes and
- * rectangles, and P/Invoke signatures for device capabilities, the IME composition font and
+ * Declares the Win32 interop the report control needs: POINT, SIZE and RECT helpers for integer
+ * points, sizes and rectangles, the COMPOSITIONFORM and LOGFONT structures and LOGFONT constants that
+ * the IME calls take, and P/Invoke signatures for device capabilities, the IME composition font and
  * window, multibyte-to-wide conversion, the tick count, private profile (INI) reads and writes,
  * and the caret. The caret calls work as a set: CreateCaret for a window, then SetCaretPos and
  * ShowCaret, HideCaret while redrawing, and DestroyCaret when done. A context from ImmGetContext
@@ -12,6 +13,29 @@ using System.Drawing;
 using System.Security;
 namespace Ralmetro.RprtNET
 {
+	/// <summary>
+	/// Win32API関係の持つ構造体
+	/// </summary>
+	/// <remarks>POINT構造体は{x, y}の記憶に使う</remarks>
+	public struct POINT
+	{
+		/// <summary>
+		/// X座標
+		/// </summary>
+		public int x;
+		/// <summary>
+		/// Y座標
+		/// </summary>
+		public int y;
+		public POINT(int xx, int yy) {x=xx; y=yy;}
+		public override string ToString()
+		{
+			// Formats as "(x,y)", as SIZE does.
+			string s = string.Format("({0},{1})", x, y);
+			return s;
+		}
+	}
+
 	/// <summary>
 	/// Win32API関係の持つ構造体
 	/// </summary>
@@ -87,10 +111,65 @@ namespace Ralmetro.RprtNET
 	}
 
 	/// <summary>
+	/// IME合成ウィンドウの位置（Win32APIのCOMPOSITIONFORM構造体）
+	/// </summary>
+	public struct COMPOSITIONFORM
+	{
+		/// <summary>
+		/// 位置の指定方法（CFS_POINTなど）
+		/// </summary>
+		public uint dwStyle;
+		/// <summary>
+		/// 合成ウィンドウの位置
+		/// </summary>
+		public POINT ptCurrentPos;
+		/// <summary>
+		/// 合成ウィンドウの矩形
+		/// </summary>
+		public RECT rcArea;
+	}
+
+	/// <summary>
+	/// フォントの属性（Win32APIのLOGFONTW構造体）
+	/// </summary>
+	/// <remarks>フォント名はWCHAR[32]をlfFaceName0～lfFaceName31の32個のフィールドで持つ</remarks>
+	public struct LOGFONT
+	{
+		public int lfHeight;
+		public int lfWidth;
+		public int lfEscapement;
+		public int lfOrientation;
+		public int lfWeight;
+		public byte lfItalic;
+		public byte lfUnderline;
+		public byte lfStrikeOut;
+		public byte lfCharSet;
+		public byte lfOutPrecision;
+		public byte lfClipPrecision;
+		public byte lfQuality;
+		public byte lfPitchAndFamily;
+		public ushort lfFaceName0, lfFaceName1, lfFaceName2, lfFaceName3, lfFaceName4, lfFaceName5, lfFaceName6, lfFaceName7;
+		public ushort lfFaceName8, lfFaceName9, lfFaceName10, lfFaceName11, lfFaceName12, lfFaceName13, lfFaceName14, lfFaceName15;
+		public ushort lfFaceName16, lfFaceName17, lfFaceName18, lfFaceName19, lfFaceName20, lfFaceName21, lfFaceName22, lfFaceName23;
+		public ushort lfFaceName24, lfFaceName25, lfFaceName26, lfFaceName27, lfFaceName28, lfFaceName29, lfFaceName30, lfFaceName31;
+	}
+
+	/// <summary>
 	/// Windows API関係のメソッドを宣言するクラス
 	/// </summary>
 	public class Win32API
 	{
+		#region LOGFONTの定数
+		public const int FW_DONTCARE = 0;
+		public const byte FALSE = 0;
+		public const byte DEFAULT_CHARSET = 1;
+		public const byte OUT_DEFAULT_PRECIS = 0;
+		public const byte CLIP_DEFAULT_PRECIS = 0;
+		public const byte DEFAULT_QUALITY = 0;
+		public const byte DEFAULT_PITCH = 0;
+		public const byte FF_DONTCARE = 0;
+		#endregion LOGFONTの定数
+
 		/// <summary>
 		/// Queries one attribute of a device context; nIndex selects the attribute and the integer
 		/// result is returned directly.
