@@ -1,5 +1,12 @@
-# Builds the library and runs the tests under Mono; the tests need a screen, which xvfb-run gives.
-test:
+# Builds the native stand-ins of stubs/ and runs the tests under Mono, with the
+# stand-ins on the library path; the tests need a screen, which xvfb-run gives.
+STUBS = stubs/libkernel32.so stubs/libimm32.so
+export LD_LIBRARY_PATH := $(CURDIR)/stubs:$(LD_LIBRARY_PATH)
+
+test: $(STUBS)
 	xvfb-run -a dotnet test tests
+
+stubs/lib%.so: stubs/%.c
+	gcc -shared -fPIC -o $@ $<
 
 .PHONY: test

@@ -26,6 +26,22 @@ namespace Ralmetro.RprtNET
 			return this.bmp.GetPixel((int)x, (int)y).ToArgb() != Color.White.ToArgb();
 		}
 
+		/// <summary>
+		/// 描かれた画素の左端と右端のX座標
+		/// </summary>
+		int[] InkedColumns()
+		{
+			int[] range = { -1, -1 };
+			for(int x=0; x<this.bmp.Width; ++x)
+				for(int y=0; y<this.bmp.Height; ++y)
+					if(Inked(x, y))
+					{
+						if(range[0] < 0) range[0] = x;
+						range[1] = x;
+					}
+			return range;
+		}
+
 		[Fact]
 		public void Measure_CharactersAndResolution()
 		{
@@ -56,6 +72,28 @@ namespace Ralmetro.RprtNET
 			Assert.Equal("IPAGothic", made.Name);
 			Assert.Equal(9f, made.SizeInPoints);
 			Assert.Equal(FontStyle.Bold, made.Style);
+		}
+
+		[Fact]
+		public void DrawGaijiString_DrawsEscapeAsOneCharacter()
+		{
+			float zenkaku = Uty.GetZenkakuCharWidth(this.g, this.font);
+			RectangleF rect = new RectangleF(0, 0, 200, 60);
+			Uty.DrawGaijiString(this.g, "&M000001;", true, false, "Gaiji", true, this.font, Brushes.Black, rect);
+			int[] gaiji = InkedColumns();
+			Assert.InRange(gaiji[1], 2, 2 + zenkaku);
+
+			this.g.Clear(Color.White);
+			Uty.DrawGaijiString(this.g, "&M000001;", false, false, "Gaiji", true, this.font, Brushes.Black, rect);
+			Assert.True(InkedColumns()[1] > 2 + zenkaku * 3);
+
+			this.g.Clear(Color.White);
+			Uty.DrawGaijiString(this.g, "\tA", true, true, "Gaiji", true, this.font, Brushes.Black, rect);
+			Assert.True(InkedColumns()[0] >= 2 + zenkaku * 4);
+
+			this.g.Clear(Color.White);
+			Uty.DrawGaijiString(this.g, "\tA", true, true, "Gaiji", false, this.font, Brushes.Black, rect);
+			Assert.True(InkedColumns()[0] < zenkaku / 2);
 		}
 
 		[Fact]
