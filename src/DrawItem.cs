@@ -601,6 +601,7 @@ namespace Ralmetro.RprtNET
 				// to stay open while the image is in use.
 				MemoryStream stream = new MemoryStream();
 				stream.Write(buff, 0, num);
+				stream.Position = 0;
 				this.Image = Image.FromStream(stream);
 				this.SameRatio = binReader.ReadBoolean();
 

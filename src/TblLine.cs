@@ -64,7 +64,7 @@ namespace Ralmetro.RprtNET
 		{
 			if(this.NoLine != obj.NoLine) return false;
 			if(this.NoLine) return true;
-			if(this.LineColor != obj.LineColor) return false;
+			if(this.LineColor.ToArgb() != obj.LineColor.ToArgb()) return false;
 			// Thickness is compared with a 0.001 tolerance, so 1.1811 and 1.1815 count as equal.
 			if(Math.Abs(this.LineThickness - obj.LineThickness) > 0.001f) return false;
 			if(this.LineDashStyle != obj.LineDashStyle) return false;
@@ -92,8 +92,8 @@ namespace Ralmetro.RprtNET
 			// These attribute tests ignore the arguments' NoLine flags.
 			if(!this.NoLine)
 			{
-				if(this.LineColor == obj1.LineColor) return obj1;
-				if(this.LineColor == obj2.LineColor) return obj2;
+				if(this.LineColor.ToArgb() == obj1.LineColor.ToArgb()) return obj1;
+				if(this.LineColor.ToArgb() == obj2.LineColor.ToArgb()) return obj2;
 				if(this.LineStyle == obj1.LineStyle) return obj1;
 				if(this.LineStyle == obj2.LineStyle) return obj2;
 				if(this.LineDashStyle == obj1.LineDashStyle) return obj1;

@@ -317,7 +317,7 @@ namespace Ralmetro.RprtNET
 					case 6:
 					case 7:
 					{
-						if(Char.IsDigit(c))
+						if(c >= '0' && c <= '9')
 						{
 							detect++;
 						}
@@ -423,7 +423,7 @@ namespace Ralmetro.RprtNET
 				// 上記以外は文字を数値化して文字列の後ろに追加
 				else
 				{
-					if(Char.IsDigit(c))
+					if(c >= '0' && c <= '9')
 					{
 						strNum.Append(c);
 					}
@@ -731,6 +731,7 @@ namespace Ralmetro.RprtNET
 			{
 				ret = true;
 			}
+			reg.Dispose();
 
 			return ret;
 		}
@@ -798,6 +799,8 @@ namespace Ralmetro.RprtNET
 			{
 				ret = true;
 			}
+			reg.Dispose();
+			gPath.Dispose();
 
 			return ret;
 		}
@@ -1050,6 +1053,7 @@ namespace Ralmetro.RprtNET
 			gp.CloseFigure();
 
 			g.DrawPath(pen, gp);
+			gp.Dispose();
 		}
 
 
@@ -1255,6 +1259,7 @@ namespace Ralmetro.RprtNET
 			gp.CloseFigure();
 
 			g.FillPath(brush, gp);
+			gp.Dispose();
 		}
 		private static void FillRoundedRectangle2(Graphics g, Brush brush, RectangleF rect, SizeF sizeLeftTop, SizeF sizeRightTop, SizeF sizeRightBottom, SizeF sizeLeftBottom, bool bLeftTop, bool bRightTop, bool bRightBottom, bool bLeftBottom)
 		{
@@ -1443,6 +1448,7 @@ namespace Ralmetro.RprtNET
 			gp.CloseFigure();
 
 			g.FillPath(brush, gp);
+			gp.Dispose();
 		}
 
 		/// <summary>
@@ -1540,7 +1546,7 @@ namespace Ralmetro.RprtNET
 						// タブ文字
 						if(useTabStops && chr == '\t')
 						{
-							charWidth = spaceWidth*8 - (x-2)%(spaceWidth*8);
+							charWidth = spaceWidth*8 - (x-layoutRectangle.X-2)%(spaceWidth*8);
 						}
 						else
 						{
@@ -1564,6 +1570,10 @@ namespace Ralmetro.RprtNET
 					strFormat.FormatFlags = StringFormatFlags.NoClip;
 					// 文字を描画
 					g.DrawString(cd.ToString(), font, brush, x, y, strFormat);
+					if(ret)
+					{
+						font.Dispose();
+					}
 	
 					x += charWidth;
 				}
@@ -1689,6 +1699,8 @@ namespace Ralmetro.RprtNET
 			HatchBrush brush = new HatchBrush(HatchStyle.Trellis, Color.LightGray);
 			Pen pen = new Pen(brush, 6);
 			g.DrawLine(pen, x1, y1, x2, y2);
+			pen.Dispose();
+			brush.Dispose();
 		}
 
 		/// <summary>
@@ -1733,6 +1745,8 @@ namespace Ralmetro.RprtNET
 			HatchBrush brush = new HatchBrush(HatchStyle.Trellis, Color.LightGray);
 			Pen pen = new Pen(brush, 6);
 			g.DrawArc(pen, x, y, r*2, r*2, start, 90);
+			pen.Dispose();
+			brush.Dispose();
 		}
 		#endregion
 

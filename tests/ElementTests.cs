@@ -219,6 +219,12 @@ namespace Ralmetro.RprtNET
 			Assert.False(red.Equal(Line(Color.Blue, 1f, false)));
 			Assert.False(red.Equal(Line(Color.Red, 1f, true)));
 			Assert.True(Line(Color.Red, 1f, true).Equal(Line(Color.Blue, 2f, true)));
+			MemoryStream stream = new MemoryStream();
+			new TblLine().Write(new BinaryWriter(stream), FileVersion.Version1);
+			stream.Position = 0;
+			TblLine loaded = new TblLine();
+			loaded.Read(new BinaryReader(stream), FileVersion.Version1);
+			Assert.True(new TblLine().Equal(loaded));
 
 			TblLine blueSame = Line(Color.Blue, 1f, false);
 			TblLine redThick = Line(Color.Red, 2f, false);

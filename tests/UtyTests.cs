@@ -42,6 +42,7 @@ namespace Ralmetro.RprtNET
 			Assert.True(Uty.IsGaijiString("&U005641;", 0, false, true, out id, out gaijiCode, out code));
 			Assert.Equal(5641, gaijiCode);
 			Assert.False(Uty.IsGaijiString("&M00000x;", 0, true, true, out id, out gaijiCode, out code));
+			Assert.False(Uty.IsGaijiString("&M００００01;", 0, true, true, out id, out gaijiCode, out code));
 			Assert.False(Uty.IsGaijiString("&M000001:", 0, true, true, out id, out gaijiCode, out code));
 			Assert.False(Uty.IsGaijiString("&M000001", 0, true, true, out id, out gaijiCode, out code));
 			Assert.False(Uty.IsGaijiString("&M000001;", 0, false, true, out id, out gaijiCode, out code));
@@ -76,6 +77,7 @@ namespace Ralmetro.RprtNET
 			Assert.True(Uty.IsExistGaijiStr(chars, 10, true, true, out id, out start));
 			Assert.False(Uty.IsExistGaijiStr(chars, 6, false, true, out id, out start));
 			Assert.False(Uty.IsExistGaijiStr(Chars("ab&M0000x5;cd"), 6, true, true, out id, out start));
+			Assert.False(Uty.IsExistGaijiStr(Chars("ab&M００００95;cd"), 6, true, true, out id, out start));
 			Assert.False(Uty.IsExistGaijiStr(Chars("ab&M000095:cd"), 6, true, true, out id, out start));
 		}
 
