@@ -84,12 +84,12 @@ namespace Ralmetro.RprtNET
 			switch(version)
 			{
 				case FileVersion.Version1:
-					this.WriteVersio1(binWriter); break;
+					this.WriteVersion1(binWriter); break;
 				case FileVersion.Version2:
 					break;
 			}
 		}
-		void WriteVersio1(BinaryWriter binWriter)
+		void WriteVersion1(BinaryWriter binWriter)
 		{
 			binWriter.Write(this.C);
 			binWriter.Write(this.Gaiji);
@@ -98,7 +98,7 @@ namespace Ralmetro.RprtNET
 			binWriter.Write(this.Ascent);
 
 			// The length is stored as a character count because BinaryWriter.Write(char[]) writes
-			// no prefix of its own; ReadVersio1 passes it to ReadChars. A null FontName throws
+			// no prefix of its own; ReadVersion1 passes it to ReadChars. A null FontName throws
 			// here.
 			int i = this.FontName.Length;
 			binWriter.Write(i);
@@ -122,12 +122,12 @@ namespace Ralmetro.RprtNET
 			switch(version)
 			{
 				case FileVersion.Version1:
-					this.ReadVersio1(binReader); break;
+					this.ReadVersion1(binReader); break;
 				case FileVersion.Version2:
 					break;
 			}
 		}
-		void ReadVersio1(BinaryReader binReader)
+		void ReadVersion1(BinaryReader binReader)
 		{
 			this.C = binReader.ReadChar();
 			this.Gaiji = binReader.ReadBoolean();

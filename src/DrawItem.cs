@@ -349,12 +349,12 @@ namespace Ralmetro.RprtNET
 			switch(version)
 			{
 			case FileVersion.Version1:
-				this.WriteVersio1(binWriter); break;
+				this.WriteVersion1(binWriter); break;
 			case FileVersion.Version2:
 				break;
 			}
 		}
-		void WriteVersio1(BinaryWriter binWriter)
+		void WriteVersion1(BinaryWriter binWriter)
 		{
 			// Nested CharInfo and TblCell writes are pinned to Version1 so the whole element
 			// shares one layout.
@@ -368,7 +368,7 @@ namespace Ralmetro.RprtNET
 			binWriter.Write(this.RightBottom.Y);
 
 			// Types with no case here, such as None, write only the type, the bounds and the
-			// trailer, and ReadVersio1 mirrors this.
+			// trailer, and ReadVersion1 mirrors this.
 			switch(this.ItemType)
 			{
 			case DrawItemType.TextHori:
@@ -482,7 +482,7 @@ namespace Ralmetro.RprtNET
 				break;
 			}
 
-			// Trailer written for every type; ReadVersio1 reads it back after the type block in
+			// Trailer written for every type; ReadVersion1 reads it back after the type block in
 			// the same order.
 			binWriter.Write(this.NoLine);
 			binWriter.Write(this.LineColor.ToArgb());
@@ -517,16 +517,16 @@ namespace Ralmetro.RprtNET
 			switch(version)
 			{
 			case FileVersion.Version1:
-				this.ReadVersio1(binReader); break;
+				this.ReadVersion1(binReader); break;
 			case FileVersion.Version2:
 				break;
 			}
 		}
 		/// <summary>
-		/// Mirrors WriteVersio1 field for field. A change in one must be made in the other, or
+		/// Mirrors WriteVersion1 field for field. A change in one must be made in the other, or
 		/// every value after the change is read from the wrong offset.
 		/// </summary>
-		void ReadVersio1(BinaryReader binReader)
+		void ReadVersion1(BinaryReader binReader)
 		{
 			FileVersion		version = FileVersion.Version1;
 			int				i, num, rgb;
@@ -569,7 +569,7 @@ namespace Ralmetro.RprtNET
 			case DrawItemType.HField:
 			case DrawItemType.VField:
 				num = binReader.ReadInt32();
-				// ReadChars takes a character count, matching the Length written by WriteVersio1,
+				// ReadChars takes a character count, matching the Length written by WriteVersion1,
 				// not a byte count.
 				char[] c1 = binReader.ReadChars(num);
 				this.ObjectName = new string(c1);
@@ -632,7 +632,7 @@ namespace Ralmetro.RprtNET
 					float		w;
 					w = binReader.ReadSingle();
 					// Adding the float boxes it, which is what the (float) unboxing in
-					// WriteVersio1 and Copy expects.
+					// WriteVersion1 and Copy expects.
 					this.CellWidths.Add(w);
 				}
 

@@ -103,7 +103,7 @@ namespace Ralmetro.RprtNET
             {
                 case FileVersion.Version1:
                     {
-                        WriteVersio1(binWriter);
+                        WriteVersion1(binWriter);
                         break;
                     }
             }
@@ -113,14 +113,14 @@ namespace Ralmetro.RprtNET
         /// Int32, colours as ARGB Int32, and the nested lines in a fixed order. Every string field
         /// must be non-null, or the Length access throws before anything is written.
         /// </summary>
-        private void WriteVersio1(System.IO.BinaryWriter binWriter)
+        private void WriteVersion1(System.IO.BinaryWriter binWriter)
         {
             FileVersion localFileVersion;
             localFileVersion = FileVersion.Version1;
             binWriter.Write(this.AccessCellName);
             int tmpInt;
             // The prefix is the character count, not a byte count. For example, "Total" writes the
-            // int 5 followed by its 5 characters. ReadVersio1 reads it back with ReadChars using
+            // int 5 followed by its 5 characters. ReadVersion1 reads it back with ReadChars using
             // that same count.
             tmpInt = this.CellObjName.Length;
             binWriter.Write(tmpInt);
@@ -172,7 +172,7 @@ namespace Ralmetro.RprtNET
             this.RightTopLine.Write(binWriter, localFileVersion);
             this.RightBottomLine.Write(binWriter, localFileVersion);
             this.LeftBottomLine.Write(binWriter, localFileVersion);
-            // The diagonals are written after the four corner lines. ReadVersio1 reads them in the
+            // The diagonals are written after the four corner lines. ReadVersion1 reads them in the
             // same order.
             this.SlantLB2RT.Write(binWriter, localFileVersion);
             this.SlantLT2RB.Write(binWriter, localFileVersion);
@@ -194,17 +194,17 @@ namespace Ralmetro.RprtNET
             {
                 case FileVersion.Version1:
                     {
-                        ReadVersio1(binReader);
+                        ReadVersion1(binReader);
                         break;
                     }
             }
         }
         /// <summary>
-        /// Must read fields in exactly the order WriteVersio1 writes them, since the format has no
+        /// Must read fields in exactly the order WriteVersion1 writes them, since the format has no
         /// tags or field sizes. Any change to one method has to be mirrored in the other, or every
         /// later field is misread.
         /// </summary>
-        private void ReadVersio1(System.IO.BinaryReader binReader)
+        private void ReadVersion1(System.IO.BinaryReader binReader)
         {
             FileVersion localFileVersion;
             localFileVersion = FileVersion.Version1;

@@ -121,12 +121,12 @@ namespace Ralmetro.RprtNET
 			switch(version)
 			{
 				case FileVersion.Version1:
-					this.WriteVersio1(binWriter); break;
+					this.WriteVersion1(binWriter); break;
 				case FileVersion.Version2:
 					break;
 			}
 		}
-		void WriteVersio1(BinaryWriter binWriter)
+		void WriteVersion1(BinaryWriter binWriter)
 		{
 			binWriter.Write(this.NoLine);
 			binWriter.Write(this.LineColor.ToArgb());
@@ -145,12 +145,12 @@ namespace Ralmetro.RprtNET
 			switch(version)
 			{
 				case FileVersion.Version1:
-					this.ReadVersio1(binReader); break;
+					this.ReadVersion1(binReader); break;
 				case FileVersion.Version2:
 					break;
 			}
 		}
-		void ReadVersio1(BinaryReader binReader)
+		void ReadVersion1(BinaryReader binReader)
 		{
 			this.NoLine = binReader.ReadBoolean();
 			int rgb = binReader.ReadInt32();
