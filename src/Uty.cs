@@ -110,41 +110,41 @@ namespace Ralmetro.RprtNET
 			if(gaijiIDChar == GaijiID_Mojikyo || gaijiIDChar == GaijiID_UserGaiji)
 			{
 				int code = (gaijiCode - 1) % 5640;
-				int first = code % 94 + 0x21;
-				int second = code / 94 + 0x30;
-				if (second > 0x4d)
+				int low = code % 94 + 0x21;
+				int high = code / 94 + 0x30;
+				if (high > 0x4d)
 				{
-					second += 2;
+					high += 2;
 				}
-				int codeSJIS = (second << 8) | first;
-				int num3 = codeSJIS >> 8;
-				int num4 = codeSJIS & 0xFF;
-				if ((num3 & 1) != 0)
+				int codeJIS = (high << 8) | low;
+				int sjisHigh = codeJIS >> 8;
+				int sjisLow = codeJIS & 0xFF;
+				if ((sjisHigh & 1) != 0)
 				{
-					if (num4 < 0x60)
+					if (sjisLow < 0x60)
 					{
-						num4 += 0x1f;
+						sjisLow += 0x1f;
 					}
 					else
 					{
-						num4 += 0x20;
+						sjisLow += 0x20;
 					}
 				}
 				else
 				{
-					num4 += 0x7e;
+					sjisLow += 0x7e;
 				}
-				if (num3 < 0x5f)
+				if (sjisHigh < 0x5f)
 				{
-					num3 = (num3 + 225) >> 1;
+					sjisHigh = (sjisHigh + 225) >> 1;
 				}
 				else
 				{
-					num3 = (num3 + 0x161) >> 1;
+					sjisHigh = (sjisHigh + 0x161) >> 1;
 				}
 				byte[] mbStr = new byte[2];
-				mbStr[0] = (byte)num3;
-				mbStr[1] = (byte)num4;
+				mbStr[0] = (byte)sjisHigh;
+				mbStr[1] = (byte)sjisLow;
 				ushort wideStr;
 				if( Win32API.MultiByteToWideChar( 932, 8, ref mbStr[0], mbStr.Length, out wideStr, 1 ) == 0 )
 				{
@@ -235,13 +235,13 @@ namespace Ralmetro.RprtNET
 		/// 外字の文字列があるかどうかを判定する
 		/// </summary>
 		/// <param name="charInfoAry">[IN/OUT]文字情報配列</param>
-		/// <param name="chkStarIndex">[IN]調査文字オフセット</param>
+		/// <param name="chkStartIndex">[IN]調査文字オフセット</param>
 		/// <param name="enableMojikyo">[IN]文字鏡を検索するかどうか(true:検索する false:検索しない)</param>
 		/// <param name="enableUserGaiji">[IN]ユーザー文字を検索するかどうか(true:検索する false:検索しない)</param>
 		/// <param name="gaijiIDChar">[OUT]見つかった外字文字(文字鏡 or ユーザー)</param>
 		/// <param name="mjkStartIndex">[OUT]見つかった外字文字の先頭オフセット</param>
 		/// <returns>true: 外字があった false:外字がなかった</returns>
-		public static bool IsExistGaijiStr(ArrayList charInfoAry, int chkStarIndex, bool enableMojikyo, bool enableUserGaiji, out char gaijiIDChar, out int mjkStartIndex)
+		public static bool IsExistGaijiStr(ArrayList charInfoAry, int chkStartIndex, bool enableMojikyo, bool enableUserGaiji, out char gaijiIDChar, out int mjkStartIndex)
 		{
 			gaijiIDChar = '\0';
 			mjkStartIndex = 0;
@@ -253,8 +253,8 @@ namespace Ralmetro.RprtNET
 			bool detectErr = false;
 
 			for(
-				int chrCur = chkStarIndex-GaijiCharSize+1;
-				chrCur < chkStarIndex+GaijiCharSize-1;
+				int chrCur = chkStartIndex-GaijiCharSize+1;
+				chrCur < chkStartIndex+GaijiCharSize-1;
 				chrCur ++)
 			{
 				if(chrCur < 0)
