@@ -58,10 +58,10 @@ namespace Ralmetro.RprtNET
         /// </summary>
         public TblCell()
         {
-            this.CellObjName=System.String.Empty;
-            this.Text = System.String.Empty;
-            this.FontName = System.String.Empty;
-            this.FontColor = System.Drawing.Color.Black;
+            this.CellObjName=String.Empty;
+            this.Text = String.Empty;
+            this.FontName = String.Empty;
+            this.FontColor = Color.Black;
             this.TextAlignment = TextAlignment.Left;
             this.LineAlignment = LineAlignment.Top;
             // A new cell starts with no hatch pattern. HatchStyle and the hatch colours are set
@@ -69,8 +69,8 @@ namespace Ralmetro.RprtNET
             this.NoneHatchStyle = true;
             this.FillHatchStyle = false;
             this.HatchStyle = HatchStyle.Horizontal;
-            this.HatchForeColor = System.Drawing.Color.Black;
-            this.HatchBackColor = System.Drawing.Color.White;
+            this.HatchForeColor = Color.Black;
+            this.HatchBackColor = Color.White;
             // 255 is the largest byte value and is the starting transparency of a new cell.
             this.Transparency = 255;
             this.LeftLine = new TblLine();
@@ -97,9 +97,7 @@ namespace Ralmetro.RprtNET
         /// </summary>
         public void Write(BinaryWriter binWriter, FileVersion version)
         {
-            FileVersion localFileVersion;
-            localFileVersion = version;
-            switch (localFileVersion)
+            switch (version)
             {
                 case FileVersion.Version1:
                     {
@@ -113,29 +111,20 @@ namespace Ralmetro.RprtNET
         /// Int32, colours as ARGB Int32, and the nested lines in a fixed order. Every string field
         /// must be non-null, or the Length access throws before anything is written.
         /// </summary>
-        private void WriteVersion1(System.IO.BinaryWriter binWriter)
+        private void WriteVersion1(BinaryWriter binWriter)
         {
-            FileVersion localFileVersion;
-            localFileVersion = FileVersion.Version1;
+            FileVersion version = FileVersion.Version1;
             binWriter.Write(this.AccessCellName);
-            int tmpInt;
             // The prefix is the character count, not a byte count. For example, "Total" writes the
             // int 5 followed by its 5 characters. ReadVersion1 reads it back with ReadChars using
             // that same count.
-            tmpInt = this.CellObjName.Length;
-            binWriter.Write(tmpInt);
-            char[] tmpCharArray;
-            tmpCharArray = this.CellObjName.ToCharArray();
-            binWriter.Write(tmpCharArray);
+            binWriter.Write(this.CellObjName.Length);
+            binWriter.Write(this.CellObjName.ToCharArray());
             binWriter.Write(this.Vertical);
-            tmpInt = this.Text.Length;
-            binWriter.Write(tmpInt);
-            tmpCharArray = this.Text.ToCharArray();
-            binWriter.Write(tmpCharArray);
-            tmpInt = this.FontName.Length;
-            binWriter.Write(tmpInt);
-            tmpCharArray = this.FontName.ToCharArray();
-            binWriter.Write(tmpCharArray);
+            binWriter.Write(this.Text.Length);
+            binWriter.Write(this.Text.ToCharArray());
+            binWriter.Write(this.FontName.Length);
+            binWriter.Write(this.FontName.ToCharArray());
             binWriter.Write(this.SizeInPoints);
             // FontStyle is a flags enum, so combined styles are written as one number. Bold |
             // Italic is written as 3.
@@ -160,22 +149,22 @@ namespace Ralmetro.RprtNET
             binWriter.Write(this.Transparency);
             // Nested lines write their own layout, and they are always given Version1 so the whole
             // cell uses one layout.
-            this.LeftLine.Write(binWriter, localFileVersion);
-            this.RightLine.Write(binWriter, localFileVersion);
-            this.TopLine.Write(binWriter, localFileVersion);
-            this.BottomLine.Write(binWriter, localFileVersion);
+            this.LeftLine.Write(binWriter, version);
+            this.RightLine.Write(binWriter, version);
+            this.TopLine.Write(binWriter, version);
+            this.BottomLine.Write(binWriter, version);
             binWriter.Write(this.LeftTopRadius);
             binWriter.Write(this.RightTopRadius);
             binWriter.Write(this.RightBottomRadius);
             binWriter.Write(this.LeftBottomRadius);
-            this.LeftTopLine.Write(binWriter, localFileVersion);
-            this.RightTopLine.Write(binWriter, localFileVersion);
-            this.RightBottomLine.Write(binWriter, localFileVersion);
-            this.LeftBottomLine.Write(binWriter, localFileVersion);
+            this.LeftTopLine.Write(binWriter, version);
+            this.RightTopLine.Write(binWriter, version);
+            this.RightBottomLine.Write(binWriter, version);
+            this.LeftBottomLine.Write(binWriter, version);
             // The diagonals are written after the four corner lines. ReadVersion1 reads them in the
             // same order.
-            this.SlantLB2RT.Write(binWriter, localFileVersion);
-            this.SlantLT2RB.Write(binWriter, localFileVersion);
+            this.SlantLB2RT.Write(binWriter, version);
+            this.SlantLT2RB.Write(binWriter, version);
             binWriter.Write(this.DisableSlantWhenNoStr);
             binWriter.Write(this.CombineLeft);
             binWriter.Write(this.CombineRight);
@@ -188,9 +177,7 @@ namespace Ralmetro.RprtNET
         /// </summary>
         public void Read(BinaryReader binReader, FileVersion version)
         {
-            FileVersion localFileVersion;
-            localFileVersion = version;
-            switch (localFileVersion)
+            switch (version)
             {
                 case FileVersion.Version1:
                     {
@@ -204,30 +191,19 @@ namespace Ralmetro.RprtNET
         /// tags or field sizes. Any change to one method has to be mirrored in the other, or every
         /// later field is misread.
         /// </summary>
-        private void ReadVersion1(System.IO.BinaryReader binReader)
+        private void ReadVersion1(BinaryReader binReader)
         {
-            FileVersion localFileVersion;
-            localFileVersion = FileVersion.Version1;
+            FileVersion version = FileVersion.Version1;
             this.AccessCellName = binReader.ReadBoolean();
-            int tmpInt;
-            tmpInt = binReader.ReadInt32();
-            char[] tmpCharArray;
             // A count of zero yields an empty char array, so an empty name round-trips as
             // String.Empty.
-            tmpCharArray = binReader.ReadChars(tmpInt);
-            this.CellObjName = new string(tmpCharArray);
+            this.CellObjName = new string(binReader.ReadChars(binReader.ReadInt32()));
             this.Vertical = binReader.ReadBoolean();
-            tmpInt = binReader.ReadInt32();
-            tmpCharArray = binReader.ReadChars(tmpInt);
-            this.Text = new string(tmpCharArray);
-            tmpInt = binReader.ReadInt32();
-            tmpCharArray = binReader.ReadChars(tmpInt);
-            this.FontName = new string(tmpCharArray);
+            this.Text = new string(binReader.ReadChars(binReader.ReadInt32()));
+            this.FontName = new string(binReader.ReadChars(binReader.ReadInt32()));
             this.SizeInPoints = binReader.ReadSingle();
-            this.FontStyle = (FontStyle)(binReader.ReadInt32());
-            Int32 tmpArgb;
-            tmpArgb = binReader.ReadInt32();
-            this.FontColor = System.Drawing.Color.FromArgb(tmpArgb);
+            this.FontStyle = (FontStyle)binReader.ReadInt32();
+            this.FontColor = Color.FromArgb(binReader.ReadInt32());
             this.MarginLeft = binReader.ReadSingle();
             this.MarginRight = binReader.ReadSingle();
             this.MarginTop = binReader.ReadSingle();
@@ -239,27 +215,25 @@ namespace Ralmetro.RprtNET
             this.NoneHatchStyle = binReader.ReadBoolean();
             this.FillHatchStyle = binReader.ReadBoolean();
             this.HatchStyle = (HatchStyle)binReader.ReadInt32();
-            tmpArgb = binReader.ReadInt32();
-            this.HatchForeColor = System.Drawing.Color.FromArgb(tmpArgb);
-            tmpArgb = binReader.ReadInt32();
-            this.HatchBackColor = System.Drawing.Color.FromArgb(tmpArgb);
+            this.HatchForeColor = Color.FromArgb(binReader.ReadInt32());
+            this.HatchBackColor = Color.FromArgb(binReader.ReadInt32());
             this.Transparency = binReader.ReadByte();
             // These reads fill the TblLine instances the constructor created, so the constructor
             // must keep allocating every line before Read is called.
-            this.LeftLine.Read(binReader, localFileVersion);
-            this.RightLine.Read(binReader, localFileVersion);
-            this.TopLine.Read(binReader, localFileVersion);
-            this.BottomLine.Read(binReader, localFileVersion);
+            this.LeftLine.Read(binReader, version);
+            this.RightLine.Read(binReader, version);
+            this.TopLine.Read(binReader, version);
+            this.BottomLine.Read(binReader, version);
             this.LeftTopRadius = binReader.ReadSingle();
             this.RightTopRadius = binReader.ReadSingle();
             this.RightBottomRadius = binReader.ReadSingle();
             this.LeftBottomRadius = binReader.ReadSingle();
-            this.LeftTopLine.Read(binReader, localFileVersion);
-            this.RightTopLine.Read(binReader, localFileVersion);
-            this.RightBottomLine.Read(binReader, localFileVersion);
-            this.LeftBottomLine.Read(binReader, localFileVersion);
-            this.SlantLB2RT.Read(binReader, localFileVersion);
-            this.SlantLT2RB.Read(binReader, localFileVersion);
+            this.LeftTopLine.Read(binReader, version);
+            this.RightTopLine.Read(binReader, version);
+            this.RightBottomLine.Read(binReader, version);
+            this.LeftBottomLine.Read(binReader, version);
+            this.SlantLB2RT.Read(binReader, version);
+            this.SlantLT2RB.Read(binReader, version);
             this.DisableSlantWhenNoStr = binReader.ReadBoolean();
             this.CombineLeft = binReader.ReadBoolean();
             this.CombineRight = binReader.ReadBoolean();
@@ -277,10 +251,10 @@ namespace Ralmetro.RprtNET
             // source lines.
             TblCell res = new TblCell();
             res.AccessCellName = src.AccessCellName;
-            res.CellObjName = System.String.Copy(src.CellObjName);
+            res.CellObjName = String.Copy(src.CellObjName);
             res.Vertical = src.Vertical;
-            res.Text = System.String.Copy(src.Text);
-            res.FontName = System.String.Copy(src.FontName);
+            res.Text = String.Copy(src.Text);
+            res.FontName = String.Copy(src.FontName);
             res.SizeInPoints = src.SizeInPoints;
             res.FontStyle = src.FontStyle;
             res.FontColor = src.FontColor;
