@@ -776,20 +776,14 @@ namespace Ralmetro.RprtNET
 			obj.CellWidths.Clear();
 			for(i=0; i<num; ++i)
 			{
-				float		org, copy_obj;
-				org = (float)src.CellWidths[i];
-				copy_obj = org;
-				obj.CellWidths.Add(copy_obj);
+				obj.CellWidths.Add((float)src.CellWidths[i]);
 			}
 
 			num = src.CellHeights.Count;
 			obj.CellHeights.Clear();
 			for(i=0; i<num; ++i)
 			{
-				float		org, copy_obj;
-				org = (float)src.CellHeights[i];
-				copy_obj = org;
-				obj.CellHeights.Add(copy_obj);
+				obj.CellHeights.Add((float)src.CellHeights[i]);
 			}
 
 			obj.EditRowSta = src.EditRowSta;

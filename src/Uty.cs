@@ -150,8 +150,7 @@ namespace Ralmetro.RprtNET
 				{
 					wideStr = 0;
 				}
-				char ret = (char)wideStr;
-				return ret;
+				return (char)wideStr;
 			}
 			return '\0';
 		}
@@ -455,9 +454,7 @@ namespace Ralmetro.RprtNET
 			strFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
 			SizeF size;
 			size = g.MeasureString(sb.ToString(), font, Point.Empty, strFormat);
-			float width = size.Width;
-
-			return width;
+			return size.Width;
 		}
 
 		/// <summary>
@@ -476,10 +473,7 @@ namespace Ralmetro.RprtNET
 			strFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces;
 			SizeF size;
 			size = g.MeasureString(sb.ToString(), font, Point.Empty, strFormat);
-			float width = size.Width;
-			float height = size.Height;
-
-			return new SizeF(width, height);
+			return size;
 		}
 
 		/// <summary>
@@ -498,9 +492,7 @@ namespace Ralmetro.RprtNET
 			strFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.DirectionVertical;
 			SizeF size;
 			size = g.MeasureString(sb.ToString(), font, Point.Empty, strFormat);
-			float height = size.Height;
-
-			return height;
+			return size.Height;
 		}
 
 		/// <summary>
@@ -519,10 +511,7 @@ namespace Ralmetro.RprtNET
 			strFormat.FormatFlags = StringFormatFlags.MeasureTrailingSpaces | StringFormatFlags.DirectionVertical;
 			SizeF size;
 			size = g.MeasureString(sb.ToString(), font, Point.Empty, strFormat);
-			float width = size.Width;
-			float height = size.Height;
-
-			return new SizeF(width, height);
+			return size;
 		}
 
 		/// <summary>
@@ -533,8 +522,7 @@ namespace Ralmetro.RprtNET
 		/// <returns>SizeFオブジェクト（描画時の全角文字の幅=幅、描画時の全角文字の高さ=高さ）</returns>
 		public static SizeF GetVerticalZenkakuSize(Graphics g, Font font)
 		{
-			SizeF ret = GetVerticalCharSize(g, '亜', font);
-			return ret;
+			return GetVerticalCharSize(g, '亜', font);
 		}
 
 		/// <summary>
@@ -686,8 +674,7 @@ namespace Ralmetro.RprtNET
 		/// <returns>getter 文字1文字分の幅（全角の半分）</returns>
 		public static float GetAveCharWidth(Graphics g, Font font)
 		{
-			float w = GetZenkakuCharWidth(g, font)/2;
-			return w;
+			return GetZenkakuCharWidth(g, font)/2;
 		}
 
 		/// <summary>
@@ -1872,7 +1859,7 @@ namespace Ralmetro.RprtNET
 			char[] decodedPassword = new char[ encode.Length ];
 			for(int i=0; i<encode.Length; i++)
 			{
-				decodedPassword[i] = (char)((int)encode[i] ^ passwordOpe);
+				decodedPassword[i] = (char)(encode[i] ^ passwordOpe);
 			}
 			return decodedPassword;
 		}

@@ -31,8 +31,7 @@ namespace Ralmetro.RprtNET
 		public override string ToString()
 		{
 			// Formats as "(x,y)", as SIZE does.
-			string s = string.Format("({0},{1})", x, y);
-			return s;
+			return string.Format("({0},{1})", x, y);
 		}
 	}
 
@@ -54,8 +53,7 @@ namespace Ralmetro.RprtNET
 		public override string ToString()
 		{
 			// Formats as "(cx,cy)"; for example, SIZE(120, 40) gives "(120,40)".
-			string s = string.Format("({0},{1})", cx, cy);
-			return s;
+			return string.Format("({0},{1})", cx, cy);
 		}
 	}
 
@@ -105,8 +103,7 @@ namespace Ralmetro.RprtNET
 		{
 			// Built from TopLeft and Size, so left 10, top 20, right 110, bottom 70 gives the text
 			// of the point (10,20), then "x", then "(100,50)".
-			string s = string.Format("{0}x{1}", this.TopLeft(), this.Size());
-			return s;
+			return string.Format("{0}x{1}", this.TopLeft(), this.Size());
 		}
 	}
 
