@@ -65,8 +65,8 @@ namespace Ralmetro.RprtNET
 			if(this.NoLine != obj.NoLine) return false;
 			if(this.NoLine) return true;
 			if(this.LineColor.ToArgb() != obj.LineColor.ToArgb()) return false;
-			// Thickness is compared with a 0.001 tolerance, so 1.1811 and 1.1815 count as equal.
-			if(Math.Abs(this.LineThickness - obj.LineThickness) > 0.001f) return false;
+			// Thickness is compared within Uty.ToleranceInch100 (0.001), so 1.1811 and 1.1815 are equal.
+			if(Math.Abs(this.LineThickness - obj.LineThickness) > Uty.ToleranceInch100) return false;
 			if(this.LineDashStyle != obj.LineDashStyle) return false;
 			if(this.LineStyle != obj.LineStyle) return false;
 			return true;
@@ -98,8 +98,8 @@ namespace Ralmetro.RprtNET
 				if(this.LineStyle == obj2.LineStyle) return obj2;
 				if(this.LineDashStyle == obj1.LineDashStyle) return obj1;
 				if(this.LineDashStyle == obj2.LineDashStyle) return obj2;
-				if(Math.Abs(this.LineThickness - obj1.LineThickness) < 0.001f) return obj1;
-				if(Math.Abs(this.LineThickness - obj2.LineThickness) < 0.001f) return obj2;
+				if(Math.Abs(this.LineThickness - obj1.LineThickness) < Uty.ToleranceInch100) return obj1;
+				if(Math.Abs(this.LineThickness - obj2.LineThickness) < Uty.ToleranceInch100) return obj2;
 			}
 			else
 			{
